@@ -38,9 +38,8 @@ public static class Program
         BuildScene();
         for (int frame = 0; frame < 50; frame++)
             Background.SendMessage("FixedUpdate");
-        Console.WriteLine("Background x: " + Background.transform.position.x);
         Looper.SendMessage("OnTriggerEnter2D", Background.transform.collider2D);
-        Console.WriteLine("Looped background x: " + Background.transform.position.x);
+        Console.WriteLine("Background x: " + Background.transform.position.x);
 
         var pair = PipePair.transform;
         string Trigger(int child) => pair.GetChild(child).gameObject.GetComponent<Animator>().trigger;

@@ -10,10 +10,9 @@ public class GoogleMobileAdBanner { }
 public class AndroidAdMobController
 {
     public static AndroidAdMobController instance = new();
-    string bannersUnitId, interstisialsUnitId;
 
-    public void Init(string unitId) => bannersUnitId = unitId;
-    public void SetInterstisialsUnitID(string unitId) => interstisialsUnitId = unitId;
+    public void Init(string unitId) { }
+    public void SetInterstisialsUnitID(string unitId) { }
     public void SetGender(GoogleGenger gender) { }
     public void AddKeyword(string keyword) { }
     public void SetBirthday(int year, AndroidMonth month, int day) { }
@@ -22,9 +21,9 @@ public class AndroidAdMobController
 
     public GoogleMobileAdBanner CreateAdBanner(TextAnchor anchor, GADBannerSize size)
     {
-        Console.WriteLine($"Banner {size} at {anchor}: {bannersUnitId}");
+        Console.WriteLine($"Banner {size} at {anchor}");
         return new();
     }
 
-    public void StartInterstitialAd() => Console.WriteLine("Interstitial: " + interstisialsUnitId);
+    public void StartInterstitialAd() => Console.WriteLine("Interstitial");
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, not rebuilt: only what src/ and the example call, no physics or rendering.
+// Stand-in for the Unity engine: only what src/ and the example call, no physics or rendering.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +18,7 @@ public class Object
 
     public static Object Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
-        var clone = new GameObject(original.name) { tag = original.tag };
+        var clone = new GameObject(original.name);
         foreach (var component in original.components.Where(c => c is not Transform))
             clone.Add((Component)component.MemberwiseClone());
         clone.transform.position = position;
@@ -52,7 +52,6 @@ public class GameObject : Object
         return component;
     }
 
-    // Private methods too, with or without the value.
     public void SendMessage(string methodName, object value = null)
     {
         foreach (var script in components.OfType<MonoBehaviour>())

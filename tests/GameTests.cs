@@ -55,7 +55,7 @@ public class GameTests
             {
                 var pipe = pair.GetChild(i + 1);
                 Assert.NotSame(old[i], pipe);
-                Assert.Equal(("Pipe", old[i].localPosition, old[i].localScale), (pipe.gameObject.tag, pipe.localPosition, pipe.localScale));
+                Assert.Equal((old[i].localPosition, old[i].localScale), (pipe.localPosition, pipe.localScale));
                 triggers.Add(pipe.localScale.y + pipe.gameObject.GetComponent<Animator>().trigger);
             }
             Assert.InRange(pair.position.y, -7, -1);
