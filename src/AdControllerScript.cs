@@ -21,6 +21,7 @@ public class AdControllerScript : MonoBehaviour
         #region ad
         if (PlayerPrefs.HasKey("full_version")) {
             enabled = false;
+            return;
         }
 
         AndroidAdMobController.instance.Init(MY_BANNERS_AD_UNIT_ID);

@@ -126,6 +126,7 @@ public static class PlayerPrefs
 {
     static Dictionary<string, int> values = new();
     public static bool HasKey(string key) => values.ContainsKey(key);
+    public static void SetInt(string key, int value) => values[key] = value;
 }
 
 public static class Random

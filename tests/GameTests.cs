@@ -24,6 +24,8 @@ public class GameTests
             Console.Write(death);
             AdControllerScript.StartInterstitialAd();
         }
+        PlayerPrefs.SetInt("full_version", 1);
+        BuildScene(); // the full version makes no second banner
         Assert.Matches("^Banner SMART_BANNER.*\n123Interstitial.*\n456Interstitial.*\n$", output.ToString());
     }
 
