@@ -48,6 +48,7 @@ public class ChangePipesScript : MonoBehaviour {
 
             Children[i] = Instantiate(Pipes[Random.Range(0, Pipes.Length)], posTmp, Quaternion.identity) as GameObject;
             Children[i].transform.parent = transform;
+            Children[i].transform.localPosition = posTmp;
             Children[i].transform.localScale = scaleTmp;
 
             bool top = false;

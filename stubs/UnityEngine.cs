@@ -12,7 +12,7 @@ public class Object
 
     public static void Destroy(GameObject obj)
     {
-        obj.transform.parent = null;
+        obj.transform.parentTransform?.children.Remove(obj.transform);
         GameObject.all.Remove(obj);
     }
 
@@ -82,8 +82,8 @@ public class Animator : Component
 
 public class Transform : Component
 {
-    List<Transform> children = new();
-    Transform parentTransform;
+    internal List<Transform> children = new();
+    internal Transform parentTransform;
     public Vector3 localPosition, localScale;
 
     public Vector3 position
@@ -96,9 +96,11 @@ public class Transform : Component
     {
         set
         {
+            var world = position;
             parentTransform?.children.Remove(this);
             parentTransform = value;
             value?.children.Add(this);
+            position = world;
         }
     }
 
