@@ -13,7 +13,7 @@ public class BGLooperScript : MonoBehaviour {
 		Vector3 pos = col.transform.position;
 
 			// Jumps the panel past all five: width 4 moves it 20.
-			pos.x += widthOfBGObject * (float)numBGPanels;
+			pos.x += widthOfBGObject * numBGPanels;
 			col.transform.position = pos;
     }
 }
