@@ -4,7 +4,7 @@ public class ChangePipesScript : MonoBehaviour {
 
     public GameObject[] Pipes;
 
-    private int q = 0;
+    private int pipeCount = 0;
     private GameObject[] Children = new GameObject[2];
 
     void Start()
@@ -17,17 +17,17 @@ public class ChangePipesScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Keeps the first two children tagged Pipe; a non-Pipe child written to slot q is overwritten
+    /// Keeps the first two children tagged Pipe; a non-Pipe child is overwritten
     /// by the next call.
     /// </summary>
     void AddOne(int what)
     {
-        if (q < 2)
+        if (pipeCount < 2)
         {
-            Children[q] = transform.GetChild(what).gameObject;
+            Children[pipeCount] = transform.GetChild(what).gameObject;
 
-            if (Children[q].tag == "Pipe")
-                q++;
+            if (Children[pipeCount].tag == "Pipe")
+                pipeCount++;
         }
     }
 
